@@ -17,11 +17,9 @@ namespace League
 			Ability _ability_ = Ability.GetAbility (_aid_);
 			switch (_code_) {
 			case "acha":
-				int count = 0;
-				// Counts filled entries among the first four Data slots; the random pick assumes
-				// they are packed at the front, since any gap shifts which types can be chosen.
+				List<string> types = new List<string> ();
 				for (int i = 0; i < 4; i ++) {
-					if (_ability_.Data[i] != null && _ability_.Data[i] != "") count ++;
+					if (_ability_.Data[i] != null && _ability_.Data[i] != "") types.Add (_ability_.Data[i]);
 				}
 				Vector2 location = _caster_.Position;
 				Player player = _caster_.Owner;
@@ -29,7 +27,7 @@ namespace League
 				Player.CurrentPlayer.Selected.Remove (_caster_);
 				// Random.Next's upper bound is exclusive, so with three filled slots the index is
 				// 0, 1 or 2.
-				Player.CurrentPlayer.Selected.Add (UnitType.CreateUnit (_ability_.Data[LeagueEngine.Random.Next (0, count)], location, player));
+				Player.CurrentPlayer.Selected.Add (UnitType.CreateUnit (types[LeagueEngine.Random.Next (0, types.Count)], location, player));
 				break;
 			case "amke":
 				LeagueEngine.actionstate = ActionState.TargetLocation;

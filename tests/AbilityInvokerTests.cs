@@ -64,4 +64,13 @@ public class AbilityInvokerTests
 		Assert.Equal ("c78", World ());
 		Assert.Equal (Units, Player.CurrentPlayer.Selected);
 	}
+
+	[Fact]
+	public void ChaosTurnsCasterIntoAFilledType ()
+	{
+		Ability.Define ("c", null, "", "b", "c");
+		invoker.InvokeAbility ("acha", "c", caster);
+		Assert.Contains (World (), new[] { "b78 b12", "b78 c12" });
+		Assert.Equal (new[] { Units[1] }, Player.CurrentPlayer.Selected);
+	}
 }
