@@ -50,13 +50,13 @@ namespace League
 						return false;
 					}
 					// The merged unit takes the target's position and owner, not the caster's.
-					Vector2 l = unit.Position;
+					Vector2 position = unit.Position;
 					Player owner = unit.Owner;
 					
 					LeagueEngine.Units.Remove (unit);
 					LeagueEngine.Units.Remove (_caster_);
 					Player.CurrentPlayer.Selected.Clear ();
-					Player.CurrentPlayer.Selected.Add (UnitType.CreateUnit (_ability_.Data[1], l, owner));
+					Player.CurrentPlayer.Selected.Add (UnitType.CreateUnit (_ability_.Data[1], position, owner));
 					LeagueEngine.actionstate = ActionState.None;
 					return true;
 				};
@@ -73,12 +73,12 @@ namespace League
 				// owned by the caster's owner; otherwise this returns false.
 				if (_target_ != null && _target_.Type.Uid == _ability_.Data[0] && _target_.Owner == _caster_.Owner)
 				{
-				Vector2 l = _target_.Position;
+				Vector2 position = _target_.Position;
 				Player owner = _target_.Owner;
 				LeagueEngine.Units.Remove (_target_);
 				LeagueEngine.Units.Remove (_caster_);
 				Player.CurrentPlayer.Selected.Clear ();
-				Player.CurrentPlayer.Selected.Add (UnitType.CreateUnit (_ability_.Data[1], l, owner));
+				Player.CurrentPlayer.Selected.Add (UnitType.CreateUnit (_ability_.Data[1], position, owner));
 					return true;
 				}
 				break;

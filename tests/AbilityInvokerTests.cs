@@ -19,7 +19,6 @@ public class AbilityInvokerTests
 		Player.CurrentPlayer.Selected.Add (caster);
 	}
 
-	// Type and position of each unit, * where the current player owns it.
 	static string World ()
 	{
 		return string.Join (" ", Units.ConvertAll (u => u.Type.Uid + u.Position.X + u.Position.Y + (u.Owner == Player.CurrentPlayer ? "*" : "")));
